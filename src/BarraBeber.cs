@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Wraps the Slider on the same GameObject; its methods only work after Awake has cached it.
+/// </summary>
+public class BarraBeber : MonoBehaviour
+{
+
+    private Slider slider;
+    private void Awake()
+    {
+        slider = GetComponent<Slider>();
+    }
+
+    public void CambiarNivelMaximo(float nivelMaximo)
+    {
+        slider.maxValue = nivelMaximo;
+    }
+
+    public void CambiarNivelActual(float nivelActual)
+    {
+        slider.value = nivelActual;
+    }
+
+    /// <summary>
+    /// Sets the value before the maximum, so a value above the old maximum is clamped by the
+    /// slider.
+    /// </summary>
+    public void InicializarBarra(float nivelActual, float nivelMaximo)
+    {
+        CambiarNivelActual(nivelActual);
+        CambiarNivelMaximo(nivelMaximo);
+    }
+}
