@@ -40,6 +40,7 @@ public class Blackjack : MonoBehaviour {
     void Start () {
         playerManager = PlayerManager.Instance;
         cardManager = CardManager.Instance;
+        scoreboard = GetComponent<Scoreboard>();
         // Limit every round starts from; events shift it later.
         currentThreshold = 21;
 
@@ -108,9 +109,6 @@ public class Blackjack : MonoBehaviour {
         return lastEvent;
     }
 
-    /// <summary>
-    /// scoreboard is never assigned in the code shown, so this can return null.
-    /// </summary>
     public Scoreboard GetScoreboard(){
         return this.scoreboard;
     }

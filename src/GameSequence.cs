@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class GameSequence : MonoBehaviour
 {
-    public List<SequenceStep> stepObjects;  // List to hold all GameObjects of sequential steps
+    public List<SequenceAction> stepObjects;  // List to hold all GameObjects of sequential steps
 
     [SerializeField]
     private int _currentStepIndex = 0; // Current index in the list
@@ -19,7 +19,7 @@ public class GameSequence : MonoBehaviour
         foreach (Transform child in transform)
         {
             if (child.gameObject.activeInHierarchy)
-                stepObjects.Add(child.GetComponent<SequenceStep>());
+                stepObjects.Add(child.GetComponent<SequenceAction>());
         }
     }
 
@@ -51,7 +51,7 @@ public class GameSequence : MonoBehaviour
 
     private void ExecuteCurrentStep()
     {
-        SequenceStep currentAction = stepObjects[_currentStepIndex];
+        SequenceAction currentAction = stepObjects[_currentStepIndex];
         if (currentAction != null)
         {
             currentAction.Execute();

@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// Runs the rounds: takes each player's order in turn, deals and scores the round once every
+/// player has ordered, and starts the next one until a player loses.
+/// </summary>
+public class SequenceManager : MonoBehaviour
+{
+    public static SequenceManager Instance { get; private set; }
+
+    private void Awake()
+    {
+        if (Instance != null && Instance != this)
+        {
+            Destroy(this);
+        }
+        else
+        {
+            Instance = this;
+        }
+    }
+
+    // Limit the round is scored against; events move it together with Blackjack's.
+    public int threshold = 21;
+    public int currentPlayer;
+    // Drinks each player gets this round.
+    public List<List<System.Tuple<DrinkType, int>>> playerResult;
+    public GameSequence sequence;
+    public GameObject gameOver;
+    private List<List<System.Tuple<DrinkType, int>>> orders;
+
+    /// <summary>
+    /// Runs after the Start of the managers, rules and events, which the scene adds first.
+    /// </summary>
+    void Start () {
+        StartRound();
+    }
+
+    private void StartRound() {
+        currentPlayer = 0;
+        playerResult = new List<List<System.Tuple<DrinkType, int>>>();
+        orders = new List<List<System.Tuple<DrinkType, int>>>();
+        for (int i = 0; i < PlayerManager.Instance.GetPlayerCount(); i++)
+        {
+            playerResult.Add(new List<System.Tuple<DrinkType, int>>());
+        }
+    }
+
+    /// <summary>
+    /// The current player's order; once every player has ordered, the round is resolved.
+    /// </summary>
+    public void BebidaPedida(int chupitos, int cubatas) {
+        if (gameOver.activeSelf)
+        {
+            return;
+        }
+        List<DrinkType> drinkTypes = CardManager.Instance.drinkTypes;
+        orders.Add(new List<System.Tuple<DrinkType, int>> {
+            new System.Tuple<DrinkType, int>(drinkTypes[0], chupitos),
+            new System.Tuple<DrinkType, int>(drinkTypes[1], cubatas)
+        });
+        currentPlayer++;
+        if (currentPlayer == PlayerManager.Instance.GetPlayerCount())
+        {
+            ResolveRound();
+        }
+        if (!gameOver.activeSelf)
+        {
+            NextSequenceStep();
+        }
+    }
+
+    private void ResolveRound() {
+        PlayerManager pManager = PlayerManager.Instance;
+        Blackjack bj = Blackjack.Instance;
+        for (int i = 0; i < pManager.GetPlayerCount(); i++)
+        {
+            Player p = pManager.GetPlayer(i);
+            playerResult[i].AddRange(bj.requestDrinks(p, orders[i]));
+            p.StoreRound(orders[i]);
+            p.SetDrinkLevel(p.GetDrinkLevel() + playerResult[i].Sum(d => d.Item2));
+        }
+
+        Scoreboard scoreboard = bj.GetScoreboard();
+        scoreboard.solveTurn(threshold);
+        for (int i = 0; i < pManager.GetPlayerCount(); i++)
+        {
+            Player p = pManager.GetPlayer(i);
+            Debug.Log("Player " + (i + 1) + " gets [" + string.Join(", ", playerResult[i].Select(d => d.Item1.drinkType + " " + d.Item2))
+                + "], drink level " + p.GetDrinkLevel() + ", score " + scoreboard.scores[p]);
+        }
+
+        List<Player> losers = scoreboard.checkIfPlayerLost();
+        if (losers.Count > 0)
+        {
+            foreach (Player p in losers)
+            {
+                Debug.Log("Player " + (pManager.GetPlayerIndex(p) + 1) + " loses. Game over");
+            }
+            gameOver.SetActive(true);
+            return;
+        }
+        StartRound();
+    }
+
+    /// <summary>
+    /// Called when a step ends, such as the camera arriving or an order.
+    /// </summary>
+    public void NextSequenceStep() {
+        sequence.NextStep();
+    }
+}
