@@ -19,10 +19,11 @@ public class Scoreboard : MonoBehaviour {
             scores.Add(PlayerManager.Instance.GetPlayer(i), 0);
         }
 
-        // Ordered by distance to 0.
+        // Ordered by distance to 0, nearest first: a negative rule also applies to every level a
+        // closer one does, so the closest is tested first.
         negativeRules.Sort(delegate (Rule r1, Rule r2) {
-            return System.Math.Abs(r1.limit) < Mathf.Abs(r2.limit) ? 1 :
-                        (System.Math.Abs(r1.limit) == Mathf.Abs(r2.limit) ? 0 : -1);
+            return System.Math.Abs(r1.limit) < Mathf.Abs(r2.limit) ? -1 :
+                        (System.Math.Abs(r1.limit) == Mathf.Abs(r2.limit) ? 0 : 1);
         });
 
         // Positive rules sorted by ascending absolute limit, so the tightest overshoot is tested

@@ -95,6 +95,17 @@ public class GameTests
     }
 
     [Fact]
+    public void TheNearestNegativeRuleScores()
+    {
+        Play();
+        Player(0).SetDrinkLevel(17);
+        Order(1, 0);
+        Order(0, 0);
+        // 18 to 20 is inside the rule 4 under the limit, worth 1, and the far rule's too.
+        Assert.Equal(1, Score(0));
+    }
+
+    [Fact]
     public void GameOverStopsTheRounds()
     {
         Play();
