@@ -31,6 +31,10 @@ public static class Scenes
         // Levels under the limit: close scores, far loses a point. At or over it: exact scores most.
         Set(scoreboard, "negativeRules", new List<Rule> { Rule(rules, -4, 1), Rule(rules, -10, 0), Rule(rules, -1000, -1) });
         Set(scoreboard, "positiveRules", new List<Rule> { Rule(rules, 0, 2), Rule(rules, 4, -1), Rule(rules, 1000, -3) });
+        DrinkEvent[] events = { game.AddComponent<BarraBaja>(), game.AddComponent<BarraSube>(), game.AddComponent<Equalize>(),
+            game.AddComponent<ExtraChupito>(), game.AddComponent<ExtraCopa>(), game.AddComponent<NoChupitos>(), game.AddComponent<NoCubatas>(),
+            game.AddComponent<Tabasco>(), game.AddComponent<ZonaAncha>(), game.AddComponent<ZonaEstrecha>() };
+        game.AddComponent<DrinkEventManager>().events = new List<DrinkEvent>(events);
         SequenceManager sequenceManager = game.AddComponent<SequenceManager>();
 
         GameObject camera = new GameObject("Main Camera");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds no behaviour beyond the base event.
+/// In its round no shots are served: that part of each order counts 0.
 /// </summary>
 public class NoChupitos : DrinkEvent {
     // Start is called before the first frame update
@@ -14,4 +14,13 @@ public class NoChupitos : DrinkEvent {
 
 	}
 
+    public override void HappenActRound()
+    {
+        SequenceManager.Instance.noChupitos = true;
+    }
+
+    public override void Undo()
+    {
+        SequenceManager.Instance.noChupitos = false;
+    }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds no behaviour beyond the base event.
+/// In its round no mixed drinks are served: that part of each order counts 0.
 /// </summary>
 public class NoCubatas : DrinkEvent
 {
@@ -15,4 +15,13 @@ public class NoCubatas : DrinkEvent
 
 	}
 
+    public override void HappenActRound()
+    {
+        SequenceManager.Instance.noCubatas = true;
+    }
+
+    public override void Undo()
+    {
+        SequenceManager.Instance.noCubatas = false;
+    }
 }

@@ -27,9 +27,13 @@ public class SequenceManager : MonoBehaviour
     public int currentPlayer;
     // Drinks each player gets this round.
     public List<List<System.Tuple<DrinkType, int>>> playerResult;
+    // Set by NoChupitos and NoCubatas for their round.
+    public bool noChupitos;
+    public bool noCubatas;
     public GameSequence sequence;
     public GameObject gameOver;
     private List<List<System.Tuple<DrinkType, int>>> orders;
+    private DrinkEvent currentEvent;
 
     /// <summary>
     /// Runs after the Start of the managers, rules and events, which the scene adds first.
@@ -46,6 +50,9 @@ public class SequenceManager : MonoBehaviour
         {
             playerResult.Add(new List<System.Tuple<DrinkType, int>>());
         }
+        currentEvent = DrinkEventManager.Instance.DrawEvent();
+        Debug.Log("Round event: " + currentEvent.GetType().Name);
+        currentEvent.HappenActRound();
     }
 
     /// <summary>
@@ -58,8 +65,8 @@ public class SequenceManager : MonoBehaviour
         }
         List<DrinkType> drinkTypes = CardManager.Instance.drinkTypes;
         orders.Add(new List<System.Tuple<DrinkType, int>> {
-            new System.Tuple<DrinkType, int>(drinkTypes[0], chupitos),
-            new System.Tuple<DrinkType, int>(drinkTypes[1], cubatas)
+            new System.Tuple<DrinkType, int>(drinkTypes[0], noChupitos ? 0 : chupitos),
+            new System.Tuple<DrinkType, int>(drinkTypes[1], noCubatas ? 0 : cubatas)
         });
         currentPlayer++;
         if (currentPlayer == PlayerManager.Instance.GetPlayerCount())
@@ -102,6 +109,15 @@ public class SequenceManager : MonoBehaviour
             gameOver.SetActive(true);
             return;
         }
+        // What HappenActRound changed ends with its round, what HappenNextRound changes with the
+        // next one.
+        if (bj.GetLastEvent() != null)
+        {
+            bj.GetLastEvent().Undo();
+        }
+        currentEvent.Undo();
+        currentEvent.HappenNextRound();
+        bj.SetLastEvent(currentEvent);
         StartRound();
     }
 

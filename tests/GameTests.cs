@@ -12,12 +12,26 @@ using Xunit;
 
 public class GameTests
 {
-    // Starts at the menu, lets the video end and clicks jugar, as a player would.
-    internal static void Play()
+    // Starts at the menu, lets the video end and clicks jugar, as a player would. Every round draws
+    // the event of the given type, or one that does nothing.
+    internal static void Play(System.Type eventType = null)
     {
         Program.Start();
+        SceneManager.Register(1, () =>
+        {
+            Scenes.BuildGame();
+            GameObject.Find("Juego").AddComponent<DrinkEvent>();
+            DrawOnly(eventType ?? typeof(DrinkEvent));
+        });
         Program.RunLine("wait 3");
         Program.RunLine("Menu jugar");
+    }
+
+    // The rounds started from now on draw the scene's event of this very type.
+    internal static void DrawOnly(System.Type eventType)
+    {
+        GameObject game = GameObject.Find("Juego");
+        game.GetComponent<DrinkEventManager>().events = new List<DrinkEvent> { game.GetComponents<DrinkEvent>().Single(e => e.GetType() == eventType) };
     }
 
     internal static void Order(int chupitos, int cubatas)
