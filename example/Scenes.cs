@@ -35,7 +35,11 @@ public static class Scenes
             game.AddComponent<ExtraChupito>(), game.AddComponent<ExtraCopa>(), game.AddComponent<NoChupitos>(), game.AddComponent<NoCubatas>(),
             game.AddComponent<Tabasco>(), game.AddComponent<ZonaAncha>(), game.AddComponent<ZonaEstrecha>() };
         game.AddComponent<DrinkEventManager>().events = new List<DrinkEvent>(events);
+        Skill[] skills = { game.AddComponent<BarExchange>(), game.AddComponent<DecreaseRival>(), game.AddComponent<EmergencyPuke>(),
+            game.AddComponent<IncreaseRival>(), game.AddComponent<LSD>(), game.AddComponent<Pass>(), game.AddComponent<PayForRival>(),
+            game.AddComponent<RepeatLastRound>(), game.AddComponent<SelfDecrease>(), game.AddComponent<SelfIncrease>() };
         SequenceManager sequenceManager = game.AddComponent<SequenceManager>();
+        sequenceManager.skills = new List<Skill>(skills);
 
         GameObject camera = new GameObject("Main Camera");
         camera.transform.position = new Vector3(0, 5, -10);

@@ -30,6 +30,8 @@ public class SequenceManager : MonoBehaviour
     // Set by NoChupitos and NoCubatas for their round.
     public bool noChupitos;
     public bool noCubatas;
+    // Every player is dealt each of these skills when the game starts.
+    public List<Skill> skills;
     public GameSequence sequence;
     public GameObject gameOver;
     private List<List<System.Tuple<DrinkType, int>>> orders;
@@ -39,6 +41,13 @@ public class SequenceManager : MonoBehaviour
     /// Runs after the Start of the managers, rules and events, which the scene adds first.
     /// </summary>
     void Start () {
+        for (int i = 0; i < PlayerManager.Instance.GetPlayerCount(); i++)
+        {
+            foreach (Skill s in skills)
+            {
+                PlayerManager.Instance.GetPlayer(i).AddSkill(s);
+            }
+        }
         StartRound();
     }
 
@@ -53,6 +62,20 @@ public class SequenceManager : MonoBehaviour
         currentEvent = DrinkEventManager.Instance.DrawEvent();
         Debug.Log("Round event: " + currentEvent.GetType().Name);
         currentEvent.HappenActRound();
+        ShowTurn();
+    }
+
+    private void ShowTurn() {
+        List<Skill> hand = PlayerManager.Instance.GetPlayer(currentPlayer).GetSkillHand();
+        Debug.Log("Turn of player " + (currentPlayer + 1) + ", skills: "
+            + string.Join(", ", hand.Select((s, i) => i + " " + s.GetType().Name)));
+    }
+
+    /// <summary>
+    /// The player whose turn it is plays skill idx of their hand.
+    /// </summary>
+    public void PlaySkill(int idx) {
+        PlayerManager.Instance.GetPlayer(currentPlayer).PlaySkill(idx);
     }
 
     /// <summary>
@@ -73,6 +96,10 @@ public class SequenceManager : MonoBehaviour
         {
             ResolveRound();
         }
+        else
+        {
+            ShowTurn();
+        }
         if (!gameOver.activeSelf)
         {
             NextSequenceStep();
@@ -85,10 +112,32 @@ public class SequenceManager : MonoBehaviour
         for (int i = 0; i < pManager.GetPlayerCount(); i++)
         {
             Player p = pManager.GetPlayer(i);
+            foreach (Skill s in bj.activatedSkills[p])
+            {
+                s.OnSelfNextOrder(orders[i]);
+                s.OnOtherNextOrder(p, orders[i]);
+            }
             playerResult[i].AddRange(bj.requestDrinks(p, orders[i]));
             p.StoreRound(orders[i]);
             p.SetDrinkLevel(p.GetDrinkLevel() + playerResult[i].Sum(d => d.Item2));
         }
+
+        // Played skills act on this round only.
+        for (int i = 0; i < pManager.GetPlayerCount(); i++)
+        {
+            Player p = pManager.GetPlayer(i);
+            foreach (Skill s in bj.activatedSkills[p])
+            {
+                s.OnSelfDrinkLevel(p);
+                s.OnOtherDrinkLevel(p);
+            }
+            bj.activatedSkills[p].Clear();
+        }
+        foreach (Skill s in bj.activatedOnBoth)
+        {
+            s.OnBothDrinkLevel(null);
+        }
+        bj.activatedOnBoth.Clear();
 
         Scoreboard scoreboard = bj.GetScoreboard();
         scoreboard.solveTurn(threshold);
