@@ -88,8 +88,8 @@ public class SequenceManager : MonoBehaviour
         }
         List<DrinkType> drinkTypes = CardManager.Instance.drinkTypes;
         orders.Add(new List<System.Tuple<DrinkType, int>> {
-            new System.Tuple<DrinkType, int>(drinkTypes[0], noChupitos ? 0 : chupitos),
-            new System.Tuple<DrinkType, int>(drinkTypes[1], noCubatas ? 0 : cubatas)
+            new System.Tuple<DrinkType, int>(drinkTypes[0], chupitos),
+            new System.Tuple<DrinkType, int>(drinkTypes[1], cubatas)
         });
         currentPlayer++;
         if (currentPlayer == PlayerManager.Instance.GetPlayerCount())
@@ -109,6 +109,7 @@ public class SequenceManager : MonoBehaviour
     private void ResolveRound() {
         PlayerManager pManager = PlayerManager.Instance;
         Blackjack bj = Blackjack.Instance;
+        List<DrinkType> drinkTypes = CardManager.Instance.drinkTypes;
         for (int i = 0; i < pManager.GetPlayerCount(); i++)
         {
             Player p = pManager.GetPlayer(i);
@@ -116,6 +117,15 @@ public class SequenceManager : MonoBehaviour
             {
                 s.OnSelfNextOrder(orders[i]);
                 s.OnOtherNextOrder(p, orders[i]);
+            }
+            // Whatever the skills ordered, NoChupitos and NoCubatas leave that part unserved.
+            for (int j = 0; j < orders[i].Count; j++)
+            {
+                DrinkType type = orders[i][j].Item1;
+                if ((noChupitos && type == drinkTypes[0]) || (noCubatas && type == drinkTypes[1]))
+                {
+                    orders[i][j] = new System.Tuple<DrinkType, int>(type, 0);
+                }
             }
             playerResult[i].AddRange(bj.requestDrinks(p, orders[i]));
             p.StoreRound(orders[i]);

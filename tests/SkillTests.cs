@@ -35,6 +35,16 @@ public class SkillTests
     }
 
     [Fact]
+    public void NoCubatasServesNoMixedDrinksASkillOrders()
+    {
+        Play(typeof(NoCubatas));
+        PlaySkill("IncreaseRival");
+        Order(0, 0);
+        Order(0, 0);
+        Assert.Equal("2,0", LastOrder(1));
+    }
+
+    [Fact]
     public void RivalSkillsRepeatOrPayTheRivalsOrder()
     {
         Play();
