@@ -24,12 +24,12 @@ public class BarraBeber : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the value before the maximum, so a value above the old maximum is clamped by the
+    /// Sets the maximum before the value, so a value above the old maximum is not clamped by the
     /// slider.
     /// </summary>
     public void InicializarBarra(float nivelActual, float nivelMaximo)
     {
-        CambiarNivelActual(nivelActual);
         CambiarNivelMaximo(nivelMaximo);
+        CambiarNivelActual(nivelActual);
     }
 }

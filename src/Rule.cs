@@ -22,7 +22,7 @@ public class Rule : MonoBehaviour {
     }
 
     /// <summary>
-    /// True when threshold minus level is under minus limit; limit -3 applies at level 17 for
+    /// True when threshold minus level is under minus limit; limit -3 applies at level 19 for
     /// threshold 21.
     /// </summary>
     public bool NegativeApplies(int threshold, int drinkLevel) {

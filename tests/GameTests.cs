@@ -155,6 +155,8 @@ public class GameTests
         Slider slider = GameObject.Find("Barra").GetComponent<Slider>();
         Assert.Equal(0.5f, slider.value);
         Assert.Equal(0.8f, slider.maxValue);
+        GameObject.Find("Barra").GetComponent<BarraBeber>().InicializarBarra(50, 100);
+        Assert.Equal(50, slider.value);
     }
 
     [Fact]
