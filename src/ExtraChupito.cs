@@ -18,7 +18,6 @@ public class ExtraChupito : DrinkEvent {
     public override void HappenActRound()
     {
         CardManager cManager = CardManager.Instance;
-        Blackjack bj = Blackjack.Instance;
         // Depends on prefab order: index 0 must be the type meant here.
         DrinkType chupito = cManager.drinkTypes[0];
         int amountP1 = cManager.DealDrink(chupito);

@@ -18,7 +18,6 @@ public class ExtraCopa : DrinkEvent {
     public override void HappenActRound()
     {
         CardManager cManager = CardManager.Instance;
-        Blackjack bj = Blackjack.Instance;
         DrinkType copa = cManager.drinkTypes[1];
         int amountP1 = cManager.DealDrink(copa);
         int amountP2 = cManager.DealDrink(copa);
