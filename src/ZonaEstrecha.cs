@@ -23,9 +23,9 @@ public class ZonaEstrecha : DrinkEvent {
 
     public override void HappenActRound()
     {
-		Blackjack t = Blackjack.Instance;
-		Scoreboard s = t.GetComponent<Scoreboard> ();
-		Debug.Log(t);
+		Blackjack bj = Blackjack.Instance;
+		Scoreboard s = bj.GetComponent<Scoreboard> ();
+		Debug.Log(bj);
 		Debug.Log(s);
 		List<Rule> negativeRules = s.GetNegativeRules();
 		List<Rule> positiveRules = s.GetPositiveRules();
