@@ -40,8 +40,7 @@ public class CardManager : MonoBehaviour {
         // Adding the same DrinkType twice throws on Add.
         for (int i = 0; i < drinkTypes.Count; i++)
         {
-            int max = drinkTypes[i].max;
-            System.Tuple<int, int> t = new System.Tuple<int, int>(drinkTypes[i].min, max);
+            System.Tuple<int, int> t = new System.Tuple<int, int>(drinkTypes[i].min, drinkTypes[i].max);
             ranges.Add(drinkTypes[i], t);
         }
 
