@@ -92,7 +92,7 @@ public class Scoreboard : MonoBehaviour {
         if (idx < list.Count && list[idx].PositiveApplies(threshold, playerDrink))
         {
             Debug.Log("APPLYING RULE WITH " + list[idx].ToString() + " TO DL " + playerDrink);
-            return (list[idx]).points;
+            return list[idx].points;
         }
         Debug.Log("THERE WAS NO RULE FOUND TO APPLY");
         return 0;
@@ -109,7 +109,7 @@ public class Scoreboard : MonoBehaviour {
 
         if (idx < list.Count && list[idx].NegativeApplies(threshold, playerDrink)) {
             Debug.Log("APPLYING RULE WITH " + list[idx].ToString() + " TO DL " + playerDrink);
-            return (list[idx]).points;
+            return list[idx].points;
         }
         Debug.Log("THERE WAS NO RULE FOUND TO APPLY");
         return 0;
