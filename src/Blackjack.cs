@@ -87,18 +87,8 @@ public class Blackjack : MonoBehaviour {
         this.currentThreshold = th;
     }
 
-    /// <summary>
-    /// The sum is computed but not returned; callers get only the dealt drinks.
-    /// </summary>
     public List<System.Tuple<DrinkType, int>> requestDrinks(Player p, List<System.Tuple<DrinkType, int>> order) {
-        List<System.Tuple<DrinkType, int>> result = cardManager.requestDrinks(order);
-        
-        int sum = 0;
-        for (int i = 0; i < result.Count; i++)
-        {
-            sum += result[i].Item2;
-        }
-        return result;
+        return cardManager.requestDrinks(order);
     }
 
     public void SetLastEvent(DrinkEvent e) {
